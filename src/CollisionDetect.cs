@@ -31,6 +31,7 @@ public class CollisionDetect : MonoBehaviour
                 {
                     yield return new WaitForSeconds(1f);
                     BufferingObj.next = true;
+                    BufferBaseObj.next = true;
                 }
             }
           

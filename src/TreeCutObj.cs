@@ -97,7 +97,7 @@ public class TreeCutObj : MonoBehaviour
         {
             GameObject.Find("Tree1").GetComponent<treeUpper>().UpperPart();
             GameObject.Find("ToDrag").transform.GetChild(c).gameObject.AddComponent<TreeCutDrag>();
-            GameObject.Find("ToDrag").transform.GetChild(c).gameObject.AddComponent<ButtonEffect>();
+            GameObject.Find("ToDrag").transform.GetChild(c).gameObject.AddComponent<ScaleBtnEffect>();
             GameObject.Find("Axe").GetComponent<tk2dSprite>().color = new Color(1.0f, 1.0f, 1f, 1f);
             GameObject.Find("TaskSounds").transform.GetChild(Random.Range(0, 4)).gameObject.GetComponent<AudioSource>().Play();
             GameObject.Find("FinalParticles").transform.GetChild(Random.Range(0, 3)).gameObject.GetComponent<ParticleSystem>().Play();
@@ -115,7 +115,7 @@ public class TreeCutObj : MonoBehaviour
         {
             GameObject.Find("Tree2").GetComponent<treeUpper>().UpperPart();
             GameObject.Find("ToDrag").transform.GetChild(c).gameObject.AddComponent<TreeCutDrag>();
-            GameObject.Find("ToDrag").transform.GetChild(c).gameObject.AddComponent<ButtonEffect>();
+            GameObject.Find("ToDrag").transform.GetChild(c).gameObject.AddComponent<ScaleBtnEffect>();
             GameObject.Find("Axe1").GetComponent<tk2dSprite>().color = new Color(1.0f, 1.0f, 1f, 1f);
             GameObject.Find("TaskSounds").transform.GetChild(Random.Range(0, 4)).gameObject.GetComponent<AudioSource>().Play();
             GameObject.Find("FinalParticles").transform.GetChild(Random.Range(0, 3)).gameObject.GetComponent<ParticleSystem>().Play();
