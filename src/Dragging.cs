@@ -51,7 +51,7 @@ public class Dragging : MonoBehaviour
     void OnEnableFalse()
     {
         Destroy(gameObject.GetComponent("Dragging"));
-        Destroy(gameObject.GetComponent("ButtonEffect"));
+        Destroy(gameObject.GetComponent("ScaleBtnEffect"));
         iTween.Stop(gameObject);
 
     }

@@ -14,7 +14,7 @@ public class BaseTests
             game.Do("drag BaseBat 0 -0.5");
             Assert.Equal(1, Game.Alpha("PBaseBat"));
             Assert.NotNull(GameObject.Find("Indicator1"));
-            game.Do("click OnButton", "drag Cutter 2.8 -1.3", "wait 1");
+            game.Do("wait 0.5", "click OnButton", "drag Cutter 2.8 -1.3", "wait 1");
             var blade = GameObject.Find("Blade").transform.localPosition.y;
             game.Do("wait 3");
             Assert.NotEqual(blade, GameObject.Find("Blade").transform.localPosition.y);

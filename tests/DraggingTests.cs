@@ -14,12 +14,12 @@ public class DraggingTests
     }
 
     [Fact]
-    public void TaggedObjectSnapsBack_PMixerKeepsToItsTrackAndFillsTheShakeWhileHeldStill()
+    public void TaggedObjectSnapsBack_PMixerKeepsToItsTrackAndFillsTheShakeWhileHeldStill_ThenLosesItsDragAndPulse()
     {
         var game = new Game(null);
         new GameObject("Camera").AddComponent<Camera>().transform.localPosition = new Vector3(0, 0, -10);
         Dragged("Box", 1, 1).tag = "ObtToDrag";
-        Dragged("PMixer", 0, -1.302159f);
+        Dragged("PMixer", 0, -1.302159f).AddComponent<ScaleBtnEffect>();
         new GameObject("imageShake").AddComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
 
         game.Do("drag Box 2 -1");
@@ -33,5 +33,6 @@ public class DraggingTests
         Game.At("PMixer", -0.69f, -1.302159f);
         Assert.True(Game.Alpha("imageShake") > 1);
         Assert.Null(GameObject.Find("PMixer").GetComponent<Dragging>());
+        Assert.Null(GameObject.Find("PMixer").GetComponent<ScaleBtnEffect>());
     }
 }

@@ -30,9 +30,11 @@ public class MachineTests
     }
 
     [Fact]
-    public void RoundSlabNextBtnLeadsToTheBaseballBuffing()
+    public void RoundSlabSendsBothWoodsThrough_NextBtnLoadsTheBaseballBuffing()
     {
-        Assert.Contains("scene 7BufferingBasebal", new Game("5RoundSlab").Do("click NextBtn"));
+        var game = new Game("5RoundSlab");
+        Work(game);
+        Assert.Contains("scene 7BufferingBasebal", game.Do("click NextBtn"));
     }
 
     [Fact]

@@ -27,7 +27,7 @@ public class MenuTests
         Assert.DoesNotContain("sound BgSound", output);
         Game.At("MainMenu", 0, 0);
         Assert.Equal(0, Game.Alpha("LogoObject"));
-        Assert.Contains("ad RateUs", game.Do("click RateUs"));
+        Assert.Contains("ad RateUs", game.Do("wait 4", "click RateUs"));
         Assert.Contains("scene 2TreeCutting", game.Do("click Play"));
     }
 

@@ -22,10 +22,13 @@ public class TreeCuttingTests
     }
 
     [Fact]
-    public void AxeDroppedOutsideItsMarkSnapsBackWithNoCut_APartBeforeItsTurnDoesNothing()
+    public void AxeDroppedOutsideItsMarkSnapsBackWithNoCut_APartOrNextBtnBeforeItsTurnDoesNothing()
     {
         var game = new Game("2TreeCutting");
-        game.Do("wait 0.5", "drag Axe 3.5 1.5", "wait 1.5");
+        var output = game.Do("wait 0.5", "click NextBtn", "wait 0.5");
+        Assert.Contains("NextBtn: off screen", output);
+        Assert.DoesNotContain("scene 3Selection", output);
+        game.Do("drag Axe 3.5 1.5", "wait 1.5");
         Game.At("Axe", 0.24f, 2.2f);
         Assert.Equal(0, GameObject.Find("Controller").GetComponent<TreeCutObj>().q);
         Assert.Contains("Center1: no enabled collider", game.Do("drag Center1 3 -0.5"));

@@ -83,10 +83,12 @@ public class Player
         Input.held = null;
     }
 
-    /// <summary>A tap on the object's tk2dButton: it sends its message when enabled.</summary>
+    /// <summary>A tap on the object's tk2dButton, where the camera shows it: it sends its message when enabled.</summary>
     void Click(string name)
     {
-        var button = Active(name)?.GetComponent<tk2dButton>();
+        var target = OnScreen(name);
+        if (target == null) return;
+        var button = target.GetComponent<tk2dButton>();
         if (button == null) output.WriteLine(name + ": no button");
         else if (!button.enabled) output.WriteLine(name + ": button off");
         else Frames(1, () => button.targetObject.SendMessage(button.messageName));
@@ -98,7 +100,7 @@ public class Player
     /// </summary>
     void Drag(string name, float x, float y, int hold)
     {
-        var target = Active(name);
+        var target = OnScreen(name);
         if (target == null) return;
         var box = target.GetComponent<BoxCollider>();
         if (box == null || !box.enabled)
@@ -140,6 +142,18 @@ public class Player
     static string Text(Vector3 v)
     {
         return string.Format(CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##}, {2:0.##})", v.x, v.y, v.z);
+    }
+
+    /// <summary>The active object, if the main camera shows its position: a tap reaches nothing else.</summary>
+    GameObject OnScreen(string name)
+    {
+        var found = Active(name);
+        if (found == null) return null;
+        var camera = Camera.main;
+        var point = camera == null ? new Vector3(-1, -1, 0) : camera.WorldToScreenPoint(found.transform.position);
+        if (point.x >= 0 && point.x <= Camera.width && point.y >= 0 && point.y <= Camera.height) return found;
+        output.WriteLine(name + ": off screen");
+        return null;
     }
 
     GameObject Active(string name)

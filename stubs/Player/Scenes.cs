@@ -105,10 +105,16 @@ static class Scenes
         for (int i = 1; i <= count; i++) Sprite("Indicator" + i, 0, 0, 1, indicators).SetActive(shown);
     }
 
+    /// <summary>The main camera, as every scene has one.</summary>
+    static void MainCamera(float x)
+    {
+        Make("tk2dCamera").AddComponent<Camera>().transform.localPosition = new Vector3(x, 0, -10);
+    }
+
     /// <summary>The parts of every game scene: the camera, the controller, NextBtn off screen, the particles and the sounds.</summary>
     static T Common<T>(float cameraX, float nextX) where T : MonoBehaviour
     {
-        Make("tk2dCamera").AddComponent<Camera>().transform.localPosition = new Vector3(cameraX, 0, -10);
+        MainCamera(cameraX);
         var controller = Make("Controller").AddComponent<T>();
         Button(Sprite("NextBtn", nextX, -6), controller, "OnNextBtn");
         var particles = Make("FinalParticles");
@@ -121,6 +127,7 @@ static class Scenes
 
     static void Menu()
     {
+        MainCamera(0);
         if (GameObject.Find("BgSound") == null) Object.DontDestroyOnLoad(Make("BgSound").AddComponent<AudioSource>());
         var menu = Make("MainMenu", 0, 8);
         var script = menu.AddComponent<mainmenu>();
@@ -165,6 +172,7 @@ static class Scenes
 
     static void Selection()
     {
+        MainCamera(0);
         var controller = Make("Controller").AddComponent<SelectBat>();
         Button(Sprite("Bat", -2.5f, 0), controller, "BatSelect");
         Button(Sprite("Baseball", 2.5f, 0), controller, "BaseballSelect");
@@ -342,7 +350,7 @@ static class Scenes
         Sprite("PlainBat", 0, 0, 1, pieces);
         Sprite("StampedBat", 0, 0, 0, pieces);
         controller.belt = Animator("belt", 0, -2.2f);
-        controller.Grip = Target("Grip", -4.53f, 3.39f, 1, controller, "Gripping");
+        controller.Grip = Target("Grip", -4.53f, 3.1f, 1, controller, "Gripping");
         Sprite("Stamp", 6.5f, 2);
         Target("PStamp", 4, 0, 0, controller, "Stamping");
         Sound("MachineSound");
@@ -393,6 +401,7 @@ static class Scenes
 
     static void Final()
     {
+        MainCamera(0);
         var controller = Make("Controller").AddComponent<FinalScene>();
         Sprite("Bat", 0, 0.5f, 0);
         Sprite("Base", 0, 0.5f, 0);

@@ -8,7 +8,7 @@ namespace UnityEngine
     /// <summary>Orthographic, 100 pixels a world unit on a 960 by 640 screen, centred on its object.</summary>
     public class Camera : Behaviour
     {
-        const float pixels = 100, width = 960, height = 640;
+        internal const float pixels = 100, width = 960, height = 640;
 
         public static Camera main => Engine.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
 
