@@ -11,7 +11,10 @@ public class MenuTests
         var output = game.Do("wait 1");
         Assert.Contains("sound BgSound", output);
         Assert.Equal(1, Game.Alpha("LogoObject"));
-        Game.At("MainMenu", 0, 8);
+        Game.At("MainMenu", 0, 10);
+        output = game.Do("click Play");
+        Assert.Contains("Play: off screen", output);
+        Assert.DoesNotContain("scene", output);
 
         output = game.Do("wait 5");
         Assert.Contains("sound BladeSound", output);
@@ -35,7 +38,7 @@ public class MenuTests
     public void EscapeBringsTheExitDialog_NoSendsItBack_YesQuits()
     {
         var game = new Game("1Mainmenu");
-        game.Do("wait 0.5", "key Escape", "wait 0.5");
+        game.Do("wait 6", "key Escape", "wait 0.5");
         Game.At("ExitDialog", 0, 0);
         Assert.Contains("Play: button off", game.Do("click Play"));
 

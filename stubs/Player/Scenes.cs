@@ -129,7 +129,7 @@ static class Scenes
     {
         MainCamera(0);
         if (GameObject.Find("BgSound") == null) Object.DontDestroyOnLoad(Make("BgSound").AddComponent<AudioSource>());
-        var menu = Make("MainMenu", 0, 8);
+        var menu = Make("MainMenu", 0, 10);
         var script = menu.AddComponent<mainmenu>();
         Sprite("Logo", -2.04f, 6, 1, menu);
         script.play = Button(Sprite("Play", 2.56f, -6, 1, menu), script, "OnPlay");
