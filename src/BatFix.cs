@@ -128,8 +128,7 @@ public class BatFix : MonoBehaviour {
 			iTween.MoveTo(GameObject.Find ("tk2dCamera"),iTween.Hash ("x",0f , "speed",3f ,"islocal",true ,"easetype",iTween.EaseType.linear  ));
 			belt.GetComponent <tk2dSpriteAnimator >().Play();
 			iTween.MoveTo(GameObject.Find ("Pieces"),iTween.Hash ("x",-2.53f , "speed",4f ,"islocal",true ,"easetype",iTween.EaseType.linear ,"oncomplete","stopBelt" , "oncompletetarget",gameObject  ));
-            // FixStand calls fixDone when it arrives, and fixDone sends it back up with fixDone
-            // again as callback, so fixDone runs twice per glue pass.
+            // FixStand calls fixDone when it arrives, and fixDone sends it back up.
             iTween.MoveTo(GameObject.Find("FixStand"), iTween.Hash("y", 1.3f, "speed", 2.5f, "islocal", true, "easetype", iTween.EaseType.linear, "oncomplete", "fixDone", "oncompletetarget", this.gameObject));
             
 
@@ -146,9 +145,7 @@ public class BatFix : MonoBehaviour {
 	void fixDone()
 	{
 		GameObject.Find ("FixStand").transform.GetChild (0).gameObject.SetActive (false);
-        iTween.MoveTo(GameObject.Find("FixStand"), iTween.Hash("y", 3.9f, "speed", 2.5f, "islocal", true, "easetype", iTween.EaseType.linear, "oncomplete", "fixDone", "oncompletetarget", this.gameObject));
-		// Only the first fixDone with g == 1 does useful work in the first pass; the return trip
-		// repeats it, re-issuing the same targets.
+        iTween.MoveTo(GameObject.Find("FixStand"), iTween.Hash("y", 3.9f, "speed", 2.5f, "islocal", true, "easetype", iTween.EaseType.linear));
 		if (g == 1)
 		{
 			GameObject.Find ("Bat1").transform.GetChild(1).gameObject.SetActive (true);

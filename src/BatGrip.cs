@@ -86,9 +86,8 @@ public class BatGrip : MonoBehaviour {
 
 	void AterGripping()
 	{
-        // Callback points to this same method, so on return the press runs it again and re-issues
-        // the camera and belt moves; onetime keeps CamComplete's effect single.
-        iTween.MoveTo(Grip, iTween.Hash("y", 3.39f, "speed", 2f, "delay", .3f, "islocal", true, "easetype", iTween.EaseType.linear, "oncomplete", "AterGripping", "oncompletetarget", this.gameObject));
+        // The press goes back up.
+        iTween.MoveTo(Grip, iTween.Hash("y", 3.39f, "speed", 2f, "delay", .3f, "islocal", true, "easetype", iTween.EaseType.linear));
         // Child 0 is shown and child 1 hidden to swap the bat sprite once gripped.
         GameObject.Find("Pieces").transform.GetChild(0).gameObject.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
 		GameObject.Find ("Pieces").transform.GetChild (1).gameObject.GetComponent <tk2dSprite >().color = new Color (1f,1f,1f,0f);
@@ -100,8 +99,7 @@ public class BatGrip : MonoBehaviour {
 
 	void CamComplete()
 	{
-        // CamComplete can fire more than once; AddComponent would otherwise stack duplicate drag
-        // components on Stamp.
+        // onetime keeps AddComponent from stacking duplicate drag components on Stamp.
         if (onetime)
         {
             onetime = false;

@@ -64,7 +64,7 @@ public class iTween : MonoBehaviour
 
     /// <summary>
     /// A new tween replaces the running one of its kind, unless their arguments are all equal: then
-    /// the new one is dropped. A tween runs until its oncomplete has returned.
+    /// the new one is dropped. A tween that has reached its end is over when its oncomplete is sent.
     /// </summary>
     static void Launch(GameObject target, string kind, Hashtable args)
     {
@@ -108,19 +108,13 @@ public class iTween : MonoBehaviour
         float t = duration > 0 ? Math.Min(1, (elapsed - delay) / duration) : 1;
         Apply(t);
         if (t < 1) return;
+        if (!(args["looptype"] is LoopType.pingPong)) End();
         var message = args["oncomplete"] as string;
         var receiver = args["oncompletetarget"] as GameObject ?? gameObject;
         if (!string.IsNullOrEmpty(message) && receiver) receiver.SendMessage(message);
         if (done) return;
-        if (args["looptype"] is LoopType.pingPong)
-        {
-            (from, to) = (to, from);
-            elapsed = delay;
-        }
-        else
-        {
-            End();
-        }
+        (from, to) = (to, from);
+        elapsed = delay;
     }
 
     /// <summary>Takes the start when the delay is over; "time", or else the distance over "speed", gives the length.</summary>

@@ -32,6 +32,7 @@ public class HandleTests
         Assert.NotNull(GameObject.Find("BatFixed"));
         game.Do("drag Hammer 7 -2", "wait 4");
         Game.At("Handle", 3.34f + 1.5f - 0.45f, -1.5f);
+        Assert.False(GameObject.Find("belt").GetComponent<tk2dSpriteAnimator>().Playing);
         Game.At("NextBtn", 7.23f, -0.5f);
         Assert.Contains("scene 12BatShine", game.Do("click NextBtn"));
     }

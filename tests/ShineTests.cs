@@ -33,6 +33,7 @@ public class ShineTests
             Assert.Contains(pass == 0 ? "scene 13BatGrip" : "sound StampSound", game.Do("drag Stamp 4 0", "click PStamp", "wait 1"));
         }
         Assert.Equal(1, Game.Alpha("StampedBat"));
+        Assert.Equal(0, Game.Alpha("GrippedBat"));
         game.Do("wait 3");
         Game.At("NextBtn", 7.23f, -0.5f);
         Assert.Contains("scene 14BatPacking", game.Do("click NextBtn"));
