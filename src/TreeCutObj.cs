@@ -52,7 +52,6 @@ public class TreeCutObj : MonoBehaviour
             next = false;
             GameObject.Find("TaskSounds").transform.GetChild(Random.Range(0, 4)).gameObject.GetComponent<AudioSource>().Play();
             iTween.MoveTo(GameObject.Find("Van"), iTween.Hash("x", 19.44f, "speed", 5f, "delay", 0.3f, "islocal", true, "easetype", iTween.EaseType.linear));
-            // iTween keys are case-sensitive; check that "Delay" is applied as a delay.
             iTween.MoveTo(GameObject.Find("NextBtn"), iTween.Hash("x", 12.13f, "y", -0.13f, "speed", 6f, "Delay", 2f, "islocal", true, "easetype", iTween.EaseType.spring));
             GameObject.Find("FinalParticles").transform.GetChild(Random.Range(0, 3)).gameObject.GetComponent<ParticleSystem>().Play();
             GameObject.Find("ParSound").GetComponent<AudioSource>().Play();
