@@ -31,7 +31,7 @@ public class BasecutDrag : MonoBehaviour
         {
             // The Cutter target's visible sprites are its child and grandchild, not the root.
             GameObject.Find("P" + gameObject.transform.name).transform.GetChild(0).gameObject.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0.5f);
-            GameObject.Find("P" + gameObject.transform.name).transform.GetChild(0).gameObject.transform.GetChild(0).gameObject.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0.5f);
+            GameObject.Find("P" + gameObject.transform.name).transform.GetChild(0).GetChild(0).gameObject.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0.5f);
         }
         if (gameObject.transform.name == "BaseBatC")
         {
@@ -166,7 +166,7 @@ public class BasecutDrag : MonoBehaviour
         if (gameObject.transform.name == "Cutter")
         {
             GameObject.Find("P" + gameObject.transform.name).transform.GetChild(0).gameObject.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
-            GameObject.Find("P" + gameObject.transform.name).transform.GetChild(0).gameObject.transform.GetChild(0).gameObject.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
+            GameObject.Find("P" + gameObject.transform.name).transform.GetChild(0).GetChild(0).gameObject.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
         }
         if (gameObject.transform.name == "BaseBatC")
         {

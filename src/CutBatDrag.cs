@@ -37,9 +37,9 @@ public class CutBatDrag : MonoBehaviour
         // Keeps the grab point under the cursor so the object does not jump to the pointer.
         offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
         transform.GetComponent<tk2dSprite>().SortingOrder = 50;
-		if (this.transform.gameObject.transform.name == "Saw") 
+		if (transform.name == "Saw") 
 		{
-            GameObject.Find("P"+ this.transform.gameObject.transform.name).GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0.5f);
+            GameObject.Find("P"+ transform.name).GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0.5f);
 		}
         if (ActionDownEvent != null) {
             ActionDownEvent();
@@ -65,24 +65,24 @@ public class CutBatDrag : MonoBehaviour
         Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
         Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
         // z is forced to 0 so the dragged sprite stays on the 2D plane.
-        transform.gameObject.transform.position = new Vector3(curPosition.x, curPosition.y, 0f);
+        transform.position = new Vector3(curPosition.x, curPosition.y, 0f);
 
-        if (this.transform.gameObject.transform.name == "Saw")
+        if (transform.name == "Saw")
         { 
 		    // Saw dropped inside x 1.51 to 3.5 and y -1.9 to 0.05 counts as placed; its P-prefixed
 		    // object becomes opaque and clickable.
-		    if (transform.gameObject.transform.position.x > 1.51f)
+		    if (transform.position.x > 1.51f)
 		    {
-		        if (transform.gameObject.transform.position.y > -1.9f)
+		        if (transform.position.y > -1.9f)
 		        {
-		            if (transform.gameObject.transform.position.x < 3.5f)
+		            if (transform.position.x < 3.5f)
 		            {
-		                if (transform.gameObject.transform.position.y < 0.05f)
+		                if (transform.position.y < 0.05f)
 		                {
 		                    OnEnableFalse();    
-                            GameObject.Find("P" + this.transform.gameObject.transform.name).GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
-                            GameObject.Find("P" + this.transform.gameObject.transform.name).GetComponent<tk2dButton>().enabled = true;
-                            GameObject.Find("P" + this.transform.gameObject.transform.name).GetComponent<ScaleBtnEffect>().enabled = true;
+                            GameObject.Find("P" + transform.name).GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
+                            GameObject.Find("P" + transform.name).GetComponent<tk2dButton>().enabled = true;
+                            GameObject.Find("P" + transform.name).GetComponent<ScaleBtnEffect>().enabled = true;
 		                }
 		            }
 		        }
@@ -101,10 +101,10 @@ public class CutBatDrag : MonoBehaviour
         transform.GetComponent<tk2dSprite>().SortingOrder = Sort;
         // Snaps back to the start position on release unless OnEnableFalse already removed this
         // script.
-        transform.gameObject.transform.localPosition = Pos;
-        if (this.transform.gameObject.transform.name == "Saw")
+        transform.localPosition = Pos;
+        if (transform.name == "Saw")
         {
-            GameObject.Find("P" + this.transform.gameObject.transform.name).GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0);
+            GameObject.Find("P" + transform.name).GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0);
         }
         if (ActionUpEvent != null)
         {
