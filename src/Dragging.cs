@@ -58,19 +58,19 @@ public class Dragging : MonoBehaviour
 
     void OnMouseDrag()
     {
-        Vector3 v3 = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
+        Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
 
-        Vector3 v33 = Camera.main.ScreenToWorldPoint(v3) + offset;
+        Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
         // Movement is locked to a horizontal track at y -1.302159.
-        gameObject.transform.position = new Vector3(v33.x, -1.302159f, 0);
+        gameObject.transform.position = new Vector3(curPosition.x, -1.302159f, 0);
 
         if (transform.name == "PMixer")
         {
-            if (v33.x < -0.69f)
+            if (curPosition.x < -0.69f)
             {
                 gameObject.transform.position = new Vector3(-0.69f, -1.302159f, 0);
             }
-            else if (v33.x > 0.46f)
+            else if (curPosition.x > 0.46f)
             {
                 gameObject.transform.position = new Vector3(0.46f, -1.302159f, 0);
             }

@@ -64,10 +64,10 @@ public class HamDrag : MonoBehaviour
 
     void OnMouseDrag()
     {
-        Vector3 v3 = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
+        Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
 
-        Vector3 v33 = Camera.main.ScreenToWorldPoint(v3) + offset;
-        gameObject.transform.position = new Vector3(v33.x, v33.y, 0);
+        Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
+        gameObject.transform.position = new Vector3(curPosition.x, curPosition.y, 0);
 
 
         if (transform.name == "Hammer")
